@@ -414,6 +414,7 @@ namespace GeneXus.Programs
             A453CCSGrupoURL = P00862_A453CCSGrupoURL[0];
             n453CCSGrupoURL = P00862_n453CCSGrupoURL[0];
             AV15TextFileLine = "";
+            AV25VisibleColumnCount = 0;
             S172 ();
             if ( returnInSub )
             {
@@ -427,7 +428,7 @@ namespace GeneXus.Programs
                AV18ColumnsSelector_Column = ((GeneXus.Programs.wwpbaseobjects.SdtWWPColumnsSelector_Column)AV16ColumnsSelector.gxTpr_Columns.Item(AV145GXV2));
                if ( AV18ColumnsSelector_Column.gxTpr_Isvisible )
                {
-                  if ( ! String.IsNullOrEmpty(StringUtil.RTrim( AV15TextFileLine)) )
+                  if ( AV25VisibleColumnCount > 0 )
                   {
                      AV15TextFileLine += ";";
                   }

@@ -118,10 +118,12 @@ public class ExportTests : IClassFixture<WebApplicationFactory<Program>>
    [Fact]
    public async Task The_saved_column_choice_orders_and_hides_columns_and_the_session_wins_over_saved_state()
    {
+      Row("CL", "S0", null);
       Row("CL", "S1", "Compras", estado: 2);
       Save("GrupoSysWWColumnsSelector", Columns(Column("CCSGrupoDescripcion", "", true, 1), Column("tbCountry", "", false, 2), Column("CCSGrupoID", "", false, 3), Column("CCSGrupoRemoved", "Removed", true, 4)));
       Assert.Equal(new[] {
          "Descripcion;Estado;Grupo Usuario;Grupo Fecha;Grupo Hora;" + ExportTitles,
+         ";Activo;ana;01/03/26;09:00;" + Tail,
          "Compras;;ana;01/03/26;09:00;" + Tail }, (await Export()).Item2);
 
       Row("AR", "A1", "Otro");

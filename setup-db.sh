@@ -13,4 +13,4 @@ su postgres -c "psql -v ON_ERROR_STOP=1 -q" <<'SQL'
 SELECT 'CREATE ROLE gruposys LOGIN PASSWORD ''gruposys''' WHERE NOT EXISTS (SELECT FROM pg_roles WHERE rolname = 'gruposys')\gexec
 SELECT 'CREATE DATABASE gruposys OWNER gruposys' WHERE NOT EXISTS (SELECT FROM pg_database WHERE datname = 'gruposys')\gexec
 SQL
-PGPASSWORD=gruposys psql -q -v ON_ERROR_STOP=1 -h localhost -U gruposys -d gruposys -f src/schema.sql
+PGPASSWORD=gruposys PGOPTIONS='-c client_min_messages=warning' psql -q -v ON_ERROR_STOP=1 -h localhost -U gruposys -d gruposys -f src/schema.sql

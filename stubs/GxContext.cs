@@ -69,9 +69,10 @@ namespace GeneXus.Application
       public string wjLoc { get; set; } = "";
       public short nUserReturn { get; set; }
       public int Gx_err { get; set; }
-      public string Theme { get; private set; }
-
-      public void SetDefaultTheme( string theme ) => Theme = theme;
+      // A procedure draws no page, so there is nothing to theme.
+      public void SetDefaultTheme( string theme )
+      {
+      }
 
       public string GetCookie( string name ) => httpContext?.Request.Cookies[name] ?? "";
 

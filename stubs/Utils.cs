@@ -113,7 +113,7 @@ namespace GeneXus.Utils
             ErrCode = 0;
             ErrDescription = "";
          }
-         catch ( Exception e ) when ( e is IOException || e is UnauthorizedAccessException || e is ArgumentException || e is NullReferenceException )
+         catch ( Exception e ) when ( e is IOException || e is UnauthorizedAccessException || e is ArgumentException )
          {
             ErrCode = 1;
             ErrDescription = e.Message;

@@ -42,12 +42,10 @@ namespace GeneXus.Data.NTier
    {
       public CursorDef( string name, string statement, GxErrorMask errorMask, Object[] parameters )
       {
-         Name = name;
          Statement = statement;
          Parameters = parameters;
       }
 
-      public string Name { get; }
       public string Statement { get; }
       public Object[] Parameters { get; }
    }
@@ -153,7 +151,7 @@ namespace GeneXus.Data.NTier
 
       public void readNext( int cursor )
       {
-         if ( readers[cursor] != null && readers[cursor].Read() )
+         if ( readers[cursor].Read() )
          {
             status[cursor] = 0;
             helper.getResults(cursor, new FieldGetter(readers[cursor]), buffers[cursor]);

@@ -7,6 +7,8 @@ if ! command -v pg_ctlcluster >/dev/null 2>&1; then
   apt-get update
   DEBIAN_FRONTEND=noninteractive apt-get install -y postgresql
 fi
+# A socket lock left by a server that no longer runs can stop the start.
+su postgres -c "pg_isready -q" || rm -f /var/run/postgresql/.s.PGSQL.*.lock
 service postgresql start
 until su postgres -c "pg_isready -q"; do sleep 1; done
 su postgres -c "psql -v ON_ERROR_STOP=1 -q" <<'SQL'

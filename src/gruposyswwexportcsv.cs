@@ -22,7 +22,7 @@ namespace GeneXus.Programs
          initialize();
          if ( string.IsNullOrEmpty(StringUtil.RTrim( context.GetCookie( "GX_SESSION_ID"))) )
          {
-            gxcookieaux = context.SetCookie( "GX_SESSION_ID", Encrypt64( Crypto.GetEncryptionKey( ), Crypto.GetServerKey( )), "", (DateTime)(DateTime.MinValue), "", (int)(context.GetHttpSecure( )));
+            gxcookieaux = context.SetCookie( "GX_SESSION_ID", Encrypt64( Crypto.GetEncryptionKey( ), Crypto.GetServerKey( )), "", DateTime.MinValue, "", context.GetHttpSecure( ));
          }
          GXKey = Decrypt64( context.GetCookie( "GX_SESSION_ID"), Crypto.GetServerKey( ));
          if ( nGotPars == 0 )
@@ -145,7 +145,7 @@ namespace GeneXus.Programs
          /* 'TEXTFILECREATE' Routine */
          returnInSub = false;
          AV14Random = GetSecureRandom( 100000000);
-         AV12Filename = "GrupoSysWWExportCSV-" + StringUtil.Trim( StringUtil.Str( (decimal)(AV14Random), 8, 0)) + ".csv";
+         AV12Filename = "GrupoSysWWExportCSV-" + StringUtil.Trim( StringUtil.Str( AV14Random, 8, 0)) + ".csv";
          AV11TextFile.Source = AV12Filename;
          AV11TextFile.Create();
          S121 ();
@@ -179,7 +179,7 @@ namespace GeneXus.Programs
          returnInSub = false;
          if ( AV45GridState.gxTpr_Dynamicfilters.Count >= 1 )
          {
-            AV43GridStateDynamicFilter = ((GeneXus.Programs.wwpbaseobjects.SdtWWPGridState_DynamicFilter)AV45GridState.gxTpr_Dynamicfilters.Item(1));
+            AV43GridStateDynamicFilter = AV45GridState.gxTpr_Dynamicfilters.Item(1);
             AV32DynamicFiltersSelector1 = AV43GridStateDynamicFilter.gxTpr_Selected;
             if ( StringUtil.StrCmp(AV32DynamicFiltersSelector1, "CCSGRUPODESCRIPCION") == 0 )
             {
@@ -189,7 +189,7 @@ namespace GeneXus.Programs
             if ( AV45GridState.gxTpr_Dynamicfilters.Count >= 2 )
             {
                AV35DynamicFiltersEnabled2 = true;
-               AV43GridStateDynamicFilter = ((GeneXus.Programs.wwpbaseobjects.SdtWWPGridState_DynamicFilter)AV45GridState.gxTpr_Dynamicfilters.Item(2));
+               AV43GridStateDynamicFilter = AV45GridState.gxTpr_Dynamicfilters.Item(2);
                AV36DynamicFiltersSelector2 = AV43GridStateDynamicFilter.gxTpr_Selected;
                if ( StringUtil.StrCmp(AV36DynamicFiltersSelector2, "CCSGRUPODESCRIPCION") == 0 )
                {
@@ -199,7 +199,7 @@ namespace GeneXus.Programs
                if ( AV45GridState.gxTpr_Dynamicfilters.Count >= 3 )
                {
                   AV39DynamicFiltersEnabled3 = true;
-                  AV43GridStateDynamicFilter = ((GeneXus.Programs.wwpbaseobjects.SdtWWPGridState_DynamicFilter)AV45GridState.gxTpr_Dynamicfilters.Item(3));
+                  AV43GridStateDynamicFilter = AV45GridState.gxTpr_Dynamicfilters.Item(3);
                   AV40DynamicFiltersSelector3 = AV43GridStateDynamicFilter.gxTpr_Selected;
                   if ( StringUtil.StrCmp(AV40DynamicFiltersSelector3, "CCSGRUPODESCRIPCION") == 0 )
                   {
@@ -288,12 +288,12 @@ namespace GeneXus.Programs
          AV119GXV1 = 1;
          while ( AV119GXV1 <= AV16ColumnsSelector.gxTpr_Columns.Count )
          {
-            AV18ColumnsSelector_Column = ((GeneXus.Programs.wwpbaseobjects.SdtWWPColumnsSelector_Column)AV16ColumnsSelector.gxTpr_Columns.Item(AV119GXV1));
+            AV18ColumnsSelector_Column = AV16ColumnsSelector.gxTpr_Columns.Item(AV119GXV1);
             if ( AV18ColumnsSelector_Column.gxTpr_Isvisible )
             {
                AV15TextFileLine = AV15TextFileLine + ";" + StringUtil.StringReplace( AV18ColumnsSelector_Column.gxTpr_Displayname, ";", ",");
             }
-            AV119GXV1 = (int)(AV119GXV1+1);
+            AV119GXV1 = AV119GXV1+1;
          }
          if ( StringUtil.Len( AV15TextFileLine) > 0 )
          {
@@ -425,7 +425,7 @@ namespace GeneXus.Programs
             AV145GXV2 = 1;
             while ( AV145GXV2 <= AV16ColumnsSelector.gxTpr_Columns.Count )
             {
-               AV18ColumnsSelector_Column = ((GeneXus.Programs.wwpbaseobjects.SdtWWPColumnsSelector_Column)AV16ColumnsSelector.gxTpr_Columns.Item(AV145GXV2));
+               AV18ColumnsSelector_Column = AV16ColumnsSelector.gxTpr_Columns.Item(AV145GXV2);
                if ( AV18ColumnsSelector_Column.gxTpr_Isvisible )
                {
                   if ( AV25VisibleColumnCount > 0 )
@@ -491,7 +491,7 @@ namespace GeneXus.Programs
                   }
                   else if ( StringUtil.StrCmp(AV18ColumnsSelector_Column.gxTpr_Columnname, "CCSGrupoPort") == 0 )
                   {
-                     AV15TextFileLine += StringUtil.Str( (decimal)(A447CCSGrupoPort), 6, 0);
+                     AV15TextFileLine += StringUtil.Str( A447CCSGrupoPort, 6, 0);
                   }
                   else if ( StringUtil.StrCmp(AV18ColumnsSelector_Column.gxTpr_Columnname, "CCSGrupoToken") == 0 )
                   {
@@ -519,7 +519,7 @@ namespace GeneXus.Programs
                   }
                   else if ( StringUtil.StrCmp(AV18ColumnsSelector_Column.gxTpr_Columnname, "CCSGrupoSecurity") == 0 )
                   {
-                     AV15TextFileLine += StringUtil.Str( (decimal)(A452CCSGrupoSecurity), 1, 0);
+                     AV15TextFileLine += StringUtil.Str( A452CCSGrupoSecurity, 1, 0);
                   }
                   else if ( StringUtil.StrCmp(AV18ColumnsSelector_Column.gxTpr_Columnname, "CCSGrupoURL") == 0 )
                   {
@@ -528,9 +528,9 @@ namespace GeneXus.Programs
                      new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  StringUtil.StringReplace( StringUtil.StringReplace( A453CCSGrupoURL, ";", ","), AV31NewLine, " "), out  GXt_char2) ;
                      AV15TextFileLine += GXt_char2;
                   }
-                  AV25VisibleColumnCount = (long)(AV25VisibleColumnCount+1);
+                  AV25VisibleColumnCount = AV25VisibleColumnCount+1;
                }
-               AV145GXV2 = (int)(AV145GXV2+1);
+               AV145GXV2 = AV145GXV2+1;
             }
             S182 ();
             if ( returnInSub )
@@ -630,7 +630,7 @@ namespace GeneXus.Programs
          AV146GXV3 = 1;
          while ( AV146GXV3 <= AV45GridState.gxTpr_Filtervalues.Count )
          {
-            AV46GridStateFilterValue = ((GeneXus.Programs.wwpbaseobjects.SdtWWPGridState_FilterValue)AV45GridState.gxTpr_Filtervalues.Item(AV146GXV3));
+            AV46GridStateFilterValue = AV45GridState.gxTpr_Filtervalues.Item(AV146GXV3);
             if ( StringUtil.StrCmp(AV46GridStateFilterValue.gxTpr_Name, "TFTBCOUNTRY") == 0 )
             {
                AV47TFtbCountry = AV46GridStateFilterValue.gxTpr_Value;
@@ -681,7 +681,7 @@ namespace GeneXus.Programs
             {
                AV77TFCCSGrupoHora_Sel = AV46GridStateFilterValue.gxTpr_Value;
             }
-            AV146GXV3 = (int)(AV146GXV3+1);
+            AV146GXV3 = AV146GXV3+1;
          }
          /* Execute user subroutine: 'FILTERDYNAMICFILTERS' */
          S131 ();

@@ -38,20 +38,20 @@ namespace GeneXus.Programs.wwpbaseobjects
          AV12GXV1 = 1;
          while ( AV12GXV1 <= AV9ColumnsSelector.gxTpr_Columns.Count )
          {
-            AV10Column = ((SdtWWPColumnsSelector_Column)AV9ColumnsSelector.gxTpr_Columns.Item(AV12GXV1));
+            AV10Column = AV9ColumnsSelector.gxTpr_Columns.Item(AV12GXV1);
             AV13GXV2 = 1;
             while ( AV13GXV2 <= AV8SavedColumnsSelector.gxTpr_Columns.Count )
             {
-               AV11SavedColumn = ((SdtWWPColumnsSelector_Column)AV8SavedColumnsSelector.gxTpr_Columns.Item(AV13GXV2));
+               AV11SavedColumn = AV8SavedColumnsSelector.gxTpr_Columns.Item(AV13GXV2);
                if ( StringUtil.StrCmp(AV11SavedColumn.gxTpr_Columnname, AV10Column.gxTpr_Columnname) == 0 )
                {
                   AV10Column.gxTpr_Isvisible = AV11SavedColumn.gxTpr_Isvisible;
                   AV10Column.gxTpr_Order = AV11SavedColumn.gxTpr_Order;
                   if (true) break;
                }
-               AV13GXV2 = (int)(AV13GXV2+1);
+               AV13GXV2 = AV13GXV2+1;
             }
-            AV12GXV1 = (int)(AV12GXV1+1);
+            AV12GXV1 = AV12GXV1+1;
          }
          cleanup();
       }

@@ -95,9 +95,7 @@ namespace GeneXus.Programs
 
       void executePrivate( )
       {
-         GXt_boolean1 = AV8IsAuthorized;
-         new GeneXus.Programs.wwpbaseobjects.secgamisauthbyfunctionalitykey(context ).execute( "gruposysww_Execute", out  GXt_boolean1) ;
-         AV8IsAuthorized = GXt_boolean1;
+         new GeneXus.Programs.wwpbaseobjects.secgamisauthbyfunctionalitykey(context ).execute( "gruposysww_Execute", out  AV8IsAuthorized) ;
          if ( AV8IsAuthorized )
          {
             new GeneXus.Programs.wwpbaseobjects.loadwwpcontext(context ).execute(  out  AV9WWPContext) ;
@@ -369,10 +367,7 @@ namespace GeneXus.Programs
                                               }
          });
          lV123Gruposyswwds_3_ccsgrupodescripcion1 = StringUtil.Concat( StringUtil.RTrim( AV123Gruposyswwds_3_ccsgrupodescripcion1), "%", "");
-         lV123Gruposyswwds_3_ccsgrupodescripcion1 = StringUtil.Concat( StringUtil.RTrim( AV123Gruposyswwds_3_ccsgrupodescripcion1), "%", "");
          lV127Gruposyswwds_7_ccsgrupodescripcion2 = StringUtil.Concat( StringUtil.RTrim( AV127Gruposyswwds_7_ccsgrupodescripcion2), "%", "");
-         lV127Gruposyswwds_7_ccsgrupodescripcion2 = StringUtil.Concat( StringUtil.RTrim( AV127Gruposyswwds_7_ccsgrupodescripcion2), "%", "");
-         lV131Gruposyswwds_11_ccsgrupodescripcion3 = StringUtil.Concat( StringUtil.RTrim( AV131Gruposyswwds_11_ccsgrupodescripcion3), "%", "");
          lV131Gruposyswwds_11_ccsgrupodescripcion3 = StringUtil.Concat( StringUtil.RTrim( AV131Gruposyswwds_11_ccsgrupodescripcion3), "%", "");
          lV132Gruposyswwds_12_tftbcountry = StringUtil.PadR( StringUtil.RTrim( AV132Gruposyswwds_12_tftbcountry), 3, "%");
          lV134Gruposyswwds_14_tfccsgrupoid = StringUtil.PadR( StringUtil.RTrim( AV134Gruposyswwds_14_tfccsgrupoid), 20, "%");
@@ -434,19 +429,16 @@ namespace GeneXus.Programs
                   }
                   if ( StringUtil.StrCmp(AV18ColumnsSelector_Column.gxTpr_Columnname, "tbCountry") == 0 )
                   {
-                     GXt_char2 = AV15TextFileLine;
                      new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  StringUtil.StringReplace( A1tbCountry, ";", ","), out  GXt_char2) ;
                      AV15TextFileLine += GXt_char2;
                   }
                   else if ( StringUtil.StrCmp(AV18ColumnsSelector_Column.gxTpr_Columnname, "CCSGrupoID") == 0 )
                   {
-                     GXt_char2 = AV15TextFileLine;
                      new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  StringUtil.StringReplace( A2CCSGrupoID, ";", ","), out  GXt_char2) ;
                      AV15TextFileLine += GXt_char2;
                   }
                   else if ( StringUtil.StrCmp(AV18ColumnsSelector_Column.gxTpr_Columnname, "CCSGrupoDescripcion") == 0 )
                   {
-                     GXt_char2 = AV15TextFileLine;
                      new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  StringUtil.StringReplace( A319CCSGrupoDescripcion, ";", ","), out  GXt_char2) ;
                      AV15TextFileLine += GXt_char2;
                   }
@@ -463,7 +455,6 @@ namespace GeneXus.Programs
                   }
                   else if ( StringUtil.StrCmp(AV18ColumnsSelector_Column.gxTpr_Columnname, "CCSGrupoUsuario") == 0 )
                   {
-                     GXt_char2 = AV15TextFileLine;
                      new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  StringUtil.StringReplace( A1154CCSGrupoUsuario, ";", ","), out  GXt_char2) ;
                      AV15TextFileLine += GXt_char2;
                   }
@@ -473,19 +464,16 @@ namespace GeneXus.Programs
                   }
                   else if ( StringUtil.StrCmp(AV18ColumnsSelector_Column.gxTpr_Columnname, "CCSGrupoHora") == 0 )
                   {
-                     GXt_char2 = AV15TextFileLine;
                      new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  StringUtil.StringReplace( A1156CCSGrupoHora, ";", ","), out  GXt_char2) ;
                      AV15TextFileLine += GXt_char2;
                   }
                   else if ( StringUtil.StrCmp(AV18ColumnsSelector_Column.gxTpr_Columnname, "CCSGrupoHost") == 0 )
                   {
-                     GXt_char2 = AV15TextFileLine;
                      new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  StringUtil.StringReplace( A445CCSGrupoHost, ";", ","), out  GXt_char2) ;
                      AV15TextFileLine += GXt_char2;
                   }
                   else if ( StringUtil.StrCmp(AV18ColumnsSelector_Column.gxTpr_Columnname, "CCSGrupoBase") == 0 )
                   {
-                     GXt_char2 = AV15TextFileLine;
                      new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  StringUtil.StringReplace( A446CCSGrupoBase, ";", ","), out  GXt_char2) ;
                      AV15TextFileLine += GXt_char2;
                   }
@@ -495,25 +483,21 @@ namespace GeneXus.Programs
                   }
                   else if ( StringUtil.StrCmp(AV18ColumnsSelector_Column.gxTpr_Columnname, "CCSGrupoToken") == 0 )
                   {
-                     GXt_char2 = AV15TextFileLine;
                      new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  StringUtil.StringReplace( A448CCSGrupoToken, ";", ","), out  GXt_char2) ;
                      AV15TextFileLine += GXt_char2;
                   }
                   else if ( StringUtil.StrCmp(AV18ColumnsSelector_Column.gxTpr_Columnname, "CCSGrupoUser") == 0 )
                   {
-                     GXt_char2 = AV15TextFileLine;
                      new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  StringUtil.StringReplace( A449CCSGrupoUser, ";", ","), out  GXt_char2) ;
                      AV15TextFileLine += GXt_char2;
                   }
                   else if ( StringUtil.StrCmp(AV18ColumnsSelector_Column.gxTpr_Columnname, "CCSGrupoPasswd") == 0 )
                   {
-                     GXt_char2 = AV15TextFileLine;
                      new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  StringUtil.StringReplace( A450CCSGrupoPasswd, ";", ","), out  GXt_char2) ;
                      AV15TextFileLine += GXt_char2;
                   }
                   else if ( StringUtil.StrCmp(AV18ColumnsSelector_Column.gxTpr_Columnname, "CCSGrupoExecute") == 0 )
                   {
-                     GXt_char2 = AV15TextFileLine;
                      new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  StringUtil.StringReplace( A451CCSGrupoExecute, ";", ","), out  GXt_char2) ;
                      AV15TextFileLine += GXt_char2;
                   }
@@ -524,7 +508,6 @@ namespace GeneXus.Programs
                   else if ( StringUtil.StrCmp(AV18ColumnsSelector_Column.gxTpr_Columnname, "CCSGrupoURL") == 0 )
                   {
                      AV31NewLine = StringUtil.Chr( 10);
-                     GXt_char2 = AV15TextFileLine;
                      new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  StringUtil.StringReplace( StringUtil.StringReplace( A453CCSGrupoURL, ";", ","), AV31NewLine, " "), out  GXt_char2) ;
                      AV15TextFileLine += GXt_char2;
                   }
@@ -603,9 +586,7 @@ namespace GeneXus.Programs
          new GeneXus.Programs.wwpbaseobjects.wwp_columnsselector_add(context ).execute( ref  AV16ColumnsSelector,  "CCSGrupoUsuario",  "",  "Grupo Usuario",  true,  "") ;
          new GeneXus.Programs.wwpbaseobjects.wwp_columnsselector_add(context ).execute( ref  AV16ColumnsSelector,  "CCSGrupoFecha",  "",  "Grupo Fecha",  true,  "") ;
          new GeneXus.Programs.wwpbaseobjects.wwp_columnsselector_add(context ).execute( ref  AV16ColumnsSelector,  "CCSGrupoHora",  "",  "Grupo Hora",  true,  "") ;
-         GXt_char2 = AV21UserCustomValue;
-         new GeneXus.Programs.wwpbaseobjects.loadcolumnsselectorstate(context ).execute(  "GrupoSysWWColumnsSelector", out  GXt_char2) ;
-         AV21UserCustomValue = GXt_char2;
+         new GeneXus.Programs.wwpbaseobjects.loadcolumnsselectorstate(context ).execute(  "GrupoSysWWColumnsSelector", out  AV21UserCustomValue) ;
          if ( ! String.IsNullOrEmpty(StringUtil.RTrim( AV21UserCustomValue)) )
          {
             AV17ColumnsSelectorAux.FromXml(AV21UserCustomValue, null, "", "");
@@ -904,7 +885,6 @@ namespace GeneXus.Programs
       private bool entryPointCalled ;
       private bool toggleJsOutput ;
       private bool AV8IsAuthorized ;
-      private bool GXt_boolean1 ;
       private bool returnInSub ;
       private bool AV35DynamicFiltersEnabled2 ;
       private bool AV39DynamicFiltersEnabled3 ;
